@@ -43,13 +43,13 @@ public class DestroyBallon : MonoBehaviour
 					UnityEngine.Object.Destroy(base.gameObject);
 					// Raises the score only below 25 and clamps anything higher, so it stays at
 					// most 25.
-					if (UnityEngine.Object.FindObjectOfType<BalloonGamePlay>().ScoreCounter < 25)
+					if (UnityEngine.Object.FindObjectOfType<SceneFive>().ScoreCounter < 25)
 					{
-						UnityEngine.Object.FindObjectOfType<BalloonGamePlay>().ScoreCounter++;
+						UnityEngine.Object.FindObjectOfType<SceneFive>().ScoreCounter++;
 					}
-					if (UnityEngine.Object.FindObjectOfType<BalloonGamePlay>().ScoreCounter > 25)
+					if (UnityEngine.Object.FindObjectOfType<SceneFive>().ScoreCounter > 25)
 					{
-						UnityEngine.Object.FindObjectOfType<BalloonGamePlay>().ScoreCounter = 25;
+						UnityEngine.Object.FindObjectOfType<SceneFive>().ScoreCounter = 25;
 					}
 					UnityEngine.GameObject.Find("s_pop").GetComponent<UnityEngine.AudioSource>().Play();
 				}
