@@ -21,7 +21,7 @@ public class DestroyBallon : MonoBehaviour
 			// A zero direction makes this a point test: it hits only a collider under the tap
 			// position.
 			UnityEngine.RaycastHit2D raycastHit2D = UnityEngine.Physics2D.Raycast(vector, UnityEngine.Vector2.zero);
-			if (raycastHit2D.collider != null)
+			if (raycastHit2D.collider != null && raycastHit2D.collider.gameObject == base.gameObject)
 			{
 				Debug.Log(raycastHit2D.collider.name);
 				if (base.gameObject.transform.tag == "balloon")
@@ -70,5 +70,10 @@ public class DestroyBallon : MonoBehaviour
 	}
 	private void checkBalloonPosition()
 	{
+		// Balloons come up at y = -5, just below the bottom; one risen past the top is removed.
+		if (base.transform.position.y > 5f)
+		{
+			UnityEngine.Object.Destroy(base.gameObject);
+		}
 	}
 }

@@ -15,6 +15,7 @@ public class MainMenu : UnityEngine.MonoBehaviour
 	private IEnumerator Start()
 	{
 		this.bg = false;
+		base.StartCoroutine(this.red_bg());
 		yield return new UnityEngine.WaitForSeconds(0.5f);
 		iTween.MoveTo(UnityEngine.GameObject.Find("Tray"), iTween.Hash(new object[]
 		{

@@ -74,10 +74,10 @@ public class SceneFive : MonoBehaviour
     {
         int index = UnityEngine.Random.Range(0, 2);
         int indexsprite = UnityEngine.Random.Range(0, 4);
-        GameManager.Instance.i = UnityEngine.Random.Range(0, 16);
+        GameManager.Instance.i = UnityEngine.Random.Range(0, 17);
 
-        // Random.Range with ints excludes the upper bound, so 0–15 is drawn and 16 never occurs;
-        // 4, 9 and 15 become 3, 8 and 14.
+        // Random.Range with ints excludes the upper bound, so 0–16 is drawn; 4, 9 and 15 become 3,
+        // 8 and 14, and 16 becomes 17.
         if (GameManager.Instance.i == 4 || GameManager.Instance.i == 9 || GameManager.Instance.i == 15 || GameManager.Instance.i == 16)
         {
             if (GameManager.Instance.i == 15)
