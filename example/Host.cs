@@ -97,7 +97,7 @@ public static class Host
 			case "key":
 				Input.key = Enum.Parse<KeyCode>(p[1]);
 				Engine.Frame();
-				Input.key = KeyCode.None;
+				Input.key = Input.last = KeyCode.None;
 				break;
 			case "press":
 				GameObject.Find(p[1]).SendMessage(p[2]);

@@ -18,9 +18,9 @@ public class LastScene : UnityEngine.MonoBehaviour
 	}
 	private void Update()
 	{
-		if (UnityEngine.Input.GetKey(UnityEngine.KeyCode.Escape))
+		if (UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.Escape))
 		{
-			// Goes back to the previous build index on every frame the key is held.
+			// Goes back to the previous build index once per press.
 			UnityEngine.Application.LoadLevel(UnityEngine.Application.loadedLevel - 1);
 		}
 	}

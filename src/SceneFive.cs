@@ -40,7 +40,7 @@ public class SceneFive : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (Input.GetKey(KeyCode.Escape)) { Application.LoadLevel(1); }
+        if (Input.GetKeyDown(KeyCode.Escape)) { Application.LoadLevel(1); }
         // Runs every frame, so the "/25" target here must match the two checks below.
         GameObject.Find("score").transform.GetComponent<tk2dTextMesh>().text = ScoreCounter + "/25";
 

@@ -13,9 +13,8 @@ public class SceneOne : MonoBehaviour
 
 	void Update () 
 	{
-		// GetKey is true on every frame the key is held, so the previous-scene load is requested
-		// while Escape stays down.
-		if (Input.GetKey (KeyCode.Escape)) 
+		// GetKeyDown is true only on the frame Escape goes down, so one press goes back one scene.
+		if (Input.GetKeyDown (KeyCode.Escape)) 
 		{
 			Application.LoadLevel(Application.loadedLevel - 1);
 		}

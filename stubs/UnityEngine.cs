@@ -268,6 +268,7 @@ namespace UnityEngine
 				}
 			DG.Tweening.Tweener.Step();
 			Flush();
+			Input.last = Input.key;
 			if (load >= 0)
 			{
 				Application.loadedLevel = load;
@@ -409,11 +410,13 @@ namespace UnityEngine
 	{
 		public static Vector3 mousePosition;
 		public static bool down, held, up;
-		public static KeyCode key;
+		public static KeyCode key, last;
 		public static bool GetMouseButtonDown(int button) { return down; }
 		public static bool GetMouseButton(int button) { return held; }
 		public static bool GetMouseButtonUp(int button) { return up; }
 		public static bool GetKey(KeyCode code) { return key == code; }
+		// True only on the frame the key goes down: last holds the key of the frame before.
+		public static bool GetKeyDown(KeyCode code) { return key == code && last != code; }
 	}
 
 	public static class Application

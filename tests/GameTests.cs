@@ -90,6 +90,15 @@ public class GameTests
 		Assert.Equal(2, Application.loadedLevel);
 		Run("load 1", "key Escape");
 		Assert.Equal(0, Application.loadedLevel);
+		// Held on, Escape goes back one level only, from the next level as from this one.
+		foreach (int level in new[] { 2, 3 })
+		{
+			Run("load " + level);
+			Input.key = KeyCode.Escape;
+			Run("wait 0.1");
+			Input.key = KeyCode.None;
+			Assert.Equal(level - 1, Application.loadedLevel);
+		}
 	}
 
 	[Fact]
