@@ -414,7 +414,6 @@ namespace UnityEngine
 		public static bool GetMouseButtonDown(int button) { return down; }
 		public static bool GetMouseButton(int button) { return held; }
 		public static bool GetMouseButtonUp(int button) { return up; }
-		public static bool GetKey(KeyCode code) { return key == code; }
 		// True only on the frame the key goes down: last holds the key of the frame before.
 		public static bool GetKeyDown(KeyCode code) { return key == code && last != code; }
 	}
