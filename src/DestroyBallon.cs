@@ -38,7 +38,7 @@ public class DestroyBallon : MonoBehaviour
 					UnityEngine.MonoBehaviour.print(base.gameObject.transform.GetChild(2).GetComponent<tk2dSprite>().CurrentSprite.name);
 					slide_object.transform.DOMove(UnityEngine.GameObject.Find("score").transform.position, 0.50f);
 					// The gift reaches the score and shrinks to nothing over the same 0.5 s.
-					slide_object.transform.DOScale(new Vector2(0,0), 0.50f);
+					slide_object.transform.DOScale(Vector2.zero, 0.50f);
 					// Destroy waits until the end of the frame, so the lines below still run.
 					UnityEngine.Object.Destroy(base.gameObject);
 					// Raises the score only below 25 and clamps anything higher, so it stays at

@@ -24,15 +24,15 @@ public class SceneFive : MonoBehaviour
         // appears.
         InvokeRepeating("Spawning", 5.0f, 1.0f);
 
-        StartCoroutine(waitfor2sec());
+        StartCoroutine(showIntro());
     }
 
-    IEnumerator waitfor2sec()
+    IEnumerator showIntro()
     {
         iTween.MoveTo(GameObject.Find("D_intro"), iTween.Hash("x", 0f, "y", 0f, "easetype", iTween.EaseType.easeOutBounce));
         yield return new WaitForSeconds(3.0f);
 
-        GameObject.Find("D_intro").transform.DOScale(new Vector2(0.0f, 0.0f), 0.5f).SetEase(Ease.Linear);
+        GameObject.Find("D_intro").transform.DOScale(Vector2.zero, 0.5f).SetEase(Ease.Linear);
         yield return new WaitForSeconds(1);
         GameObject.Find("Paused_Menu").transform.DOMoveX(-4.2f, 0.5f);
 
@@ -50,9 +50,9 @@ public class SceneFive : MonoBehaviour
         {
             if (ScoreCounter < 25)
             {
-                GameObject.Find("D_final").transform.DOMove(new Vector2(0, 0), 1);
+                GameObject.Find("D_final").transform.DOMove(Vector2.zero, 1);
 
-                GameObject.Find("D_final").transform.GetChild(4).transform.DOScale(new Vector2(0, 0), .1f);
+                GameObject.Find("D_final").transform.GetChild(4).transform.DOScale(Vector2.zero, .1f);
                 GameObject.Find("Paused_Menu").transform.DOMoveX(-6, .5f);
             }
             CancelInvoke();
@@ -63,7 +63,7 @@ public class SceneFive : MonoBehaviour
         if (ScoreCounter >= 25)
         {
             CancelInvoke();
-            GameObject.Find("D_final").transform.DOMove(new Vector2(0, 0), 1);
+            GameObject.Find("D_final").transform.DOMove(Vector2.zero, 1);
             GameObject.Find("Paused_Menu").transform.DOMoveX(-6, .5f);
         }
 
@@ -95,15 +95,15 @@ public class SceneFive : MonoBehaviour
 
         }
         // Only prefab 0 carries a third child whose sprite is set from the drawn index.
-        GameObject balloons = (GameObject)Instantiate(Balloons[index], new Vector2(UnityEngine.Random.Range(-4, 4), -5), Quaternion.identity);
+        GameObject balloon = (GameObject)Instantiate(Balloons[index], new Vector2(UnityEngine.Random.Range(-4, 4), -5), Quaternion.identity);
         if (index == 0)
         {
-            balloons.transform.GetChild(2).GetComponent<tk2dSprite>().spriteId = GameManager.Instance.i;
+            balloon.transform.GetChild(2).GetComponent<tk2dSprite>().spriteId = GameManager.Instance.i;
 
         }
-        balloons.transform.GetChild(1).GetComponent<tk2dSprite>().SetSprite(balloonName[indexsprite]);
-        balloons.transform.GetChild(0).GetComponent<tk2dSprite>().SetSprite(balloonNameUpper[indexsprite]);
-        balloons.transform.parent = GameObject.Find("parent").transform;
+        balloon.transform.GetChild(1).GetComponent<tk2dSprite>().SetSprite(balloonName[indexsprite]);
+        balloon.transform.GetChild(0).GetComponent<tk2dSprite>().SetSprite(balloonNameUpper[indexsprite]);
+        balloon.transform.parent = GameObject.Find("parent").transform;
         // Each spawn counts down one second, so the timer is tied to the 1 s repeat rate above.
         TimeCounter--;
         GameObject.Find("time").transform.GetComponent<tk2dTextMesh>().text = TimeCounter + "";
