@@ -17,10 +17,9 @@ public class DestroyBallon : MonoBehaviour
 	{
 		if (UnityEngine.Input.GetMouseButtonDown(0))
 		{
-			UnityEngine.Vector2 vector = UnityEngine.Camera.main.ScreenToWorldPoint(UnityEngine.Input.mousePosition);
 			// A zero direction makes this a point test: it hits only a collider under the tap
 			// position.
-			UnityEngine.RaycastHit2D raycastHit2D = UnityEngine.Physics2D.Raycast(vector, UnityEngine.Vector2.zero);
+			UnityEngine.RaycastHit2D raycastHit2D = UnityEngine.Physics2D.Raycast(UnityEngine.Camera.main.ScreenToWorldPoint(UnityEngine.Input.mousePosition), UnityEngine.Vector2.zero);
 			if (raycastHit2D.collider != null && raycastHit2D.collider.gameObject == base.gameObject)
 			{
 				Debug.Log(raycastHit2D.collider.name);
