@@ -4,9 +4,6 @@ using System.Collections.Generic;
 using DG.Tweening;
 public class DestroyBallon : MonoBehaviour
 {
-	public DestroyBallon()
-	{
-	}
 	private void Start()
 	{
 		// The method name is passed as a string, so renaming checkBalloonPosition silently stops

@@ -2,9 +2,6 @@ using System.Collections;
 using UnityEngine;
 public class LastScene : UnityEngine.MonoBehaviour
 {
-	public LastScene()
-	{
-	}
 	private void Start()
 	{
 		// The flag is set before the 3 s wait, not when the callout appears.

@@ -5,9 +5,6 @@ using UnityEngine;
 public class MainMenu : UnityEngine.MonoBehaviour
 {
 	private bool bg;
-	public MainMenu()
-	{
-	}
 	/// <summary>
 	/// Staggered intro: tray at 0.5 s, titles at 0.8 s, Play at 1.3 s, More and Privacy at 1.6 s.
 	/// Each jump has height 2, one hop and takes 0.5 s.
